@@ -618,6 +618,8 @@ namespace GalneZo
             // 
             resources.ApplyResources(this.tb_MiniRainfall, "tb_MiniRainfall");
             this.tb_MiniRainfall.Name = "tb_MiniRainfall";
+            this.tb_MiniRainfall.ShortcutsEnabled = false;
+            this.tb_MiniRainfall.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_MiniRainfall_KeyPress);
             // 
             // tb_MiniWindSpeed
             // 

@@ -345,6 +345,8 @@ namespace GalneZo
             {
                 GalneZo.Properties.Settings.Default.CSVCheck = false.ToString();
             }
+            // 次回起動時にも残るよう、INIファイルへ書き込む
+            ini.IniFileWrite(false);
 
             // Tells the caller of ShowDialog that the settings were accepted.
             DialogResult = DialogResult.OK;     // ボタンチェック
