@@ -1255,8 +1255,8 @@ namespace GalneZo
         /// <summary>
         /// Maps degrees to one of 16 compass points. mode selects the row: 0 for Japanese, 1 for
         /// English; any other WordID is out of the array's bounds. The input is an integer, so the
-        /// decimal boundaries act as whole-degree cut-offs. Values from 360 up match no range and
-        /// return "NOT".
+        /// decimal boundaries act as whole-degree cut-offs. 360, which calcAvgWindDirection returns
+        /// for averages from 359.5, is North; values above 360 match no range and return "NOT".
         /// </summary>
         private String SetDirection(UInt16 winddir)
         {
@@ -1269,13 +1269,13 @@ namespace GalneZo
 				"北","北北東","北東","東北東","東","東南東","南東","南南東","南","南南西","南西","西南西",
                 "西","西北西","北西","北北西"},
                 {
-				"North", "North-northeast", "Northeast", "East-northeast", "East", "East-southeast ", "Southeast", "South-southeast", "South", "South-southwest",
-                "Southwest", "West-southeast", "West", "West-northwest", "Northwest", "North-northwest"} };
+				"North", "North-northeast", "Northeast", "East-northeast", "East", "East-southeast", "Southeast", "South-southeast", "South", "South-southwest",
+                "Southwest", "West-southwest", "West", "West-northwest", "Northwest", "North-northwest"} };
 			// 言語で表記を変えるとき
 			// str[0] :日本語
 			// str[1] :英語
 
-            if ((Single)347.7 <= tmp && tmp <= (Single)359 || (Single)0 <= tmp && tmp <= (Single)11.3) dir = 0;
+            if ((Single)347.7 <= tmp && tmp <= (Single)360 || (Single)0 <= tmp && tmp <= (Single)11.3) dir = 0;
             else if ((Single)11.4 <= tmp && tmp <= (Single)33.9) dir = 1;
             else if ((Single)34 <= tmp && tmp <= (Single)56.6) dir = 2;
             else if ((Single)56.7 <= tmp && tmp <= (Single)79.3) dir = 3;
