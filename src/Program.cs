@@ -1,1 +1,19 @@
-namespace GalneZo { static class Program { static void Main() {} } class MainForm { public static string push_str; } }
+using System;
+using System.Windows.Forms;
+
+namespace GalneZo
+{
+    static class Program
+    {
+        /// <summary>
+        /// アプリケーションのメイン エントリ ポイントです。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainForm());
+        }
+    }
+}

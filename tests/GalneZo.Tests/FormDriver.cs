@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 
 namespace GalneZo.Tests
@@ -9,21 +11,25 @@ namespace GalneZo.Tests
     /// <summary>
     /// Shows a form as the program does and drives it from WinForms timers: act runs once the
     /// form is shown, every MessageBox that appears is closed with its text kept, and the form is
-    /// closed when act has left it open.
+    /// closed once act has run and done (if given) holds, or after ten seconds.
     /// </summary>
     static class FormDriver
     {
-        public static List<string> ShowDialog(Form form, Action act)
+        public static List<string> ShowDialog(Form form, Action act, Func<bool> done = null)
         {
             List<string> warnings = new List<string>();
+            Exception error = null;
+            bool shown = false;
             bool acted = false;
+            Stopwatch sw = Stopwatch.StartNew();
             Timer actor = new Timer { Interval = 100 };
             Timer closer = new Timer { Interval = 100 };
+            form.Shown += (s, e) => shown = true;
             actor.Tick += (s, e) =>
             {
-                if (!form.Visible) return;
+                if (!shown) return;
                 actor.Stop();
-                act();
+                try { act(); } catch (Exception ex) { error = ex; }
                 acted = true;
             };
             closer.Tick += (s, e) =>
@@ -37,13 +43,14 @@ namespace GalneZo.Tests
                         return;
                     }
                 }
-                if (acted && form.Visible) form.Close();
+                if (form.Visible && ((acted && (error != null || done == null || done())) || sw.ElapsedMilliseconds > 10000)) form.Close();
             };
             actor.Start();
             closer.Start();
             form.ShowDialog();
             actor.Dispose();
             closer.Dispose();
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
             return warnings;
         }
 

@@ -44,9 +44,14 @@ namespace GalneZo.Tests
         /// <summary>Writes bytes to the master and waits until the port has them all.</summary>
         public void Send(SerialPort port, byte[] data)
         {
-            write(master, data, (IntPtr)data.Length);
+            Write(data);
             Stopwatch sw = Stopwatch.StartNew();
             while (port.BytesToRead < data.Length && sw.ElapsedMilliseconds < 3000) Thread.Sleep(10);
+        }
+
+        public void Write(byte[] data)
+        {
+            write(master, data, (IntPtr)data.Length);
         }
 
         public void Dispose()
