@@ -90,12 +90,12 @@ static const char *key_value(const char *p, const char *end, const char *key)
 }
 
 /*
- * Finds the key in the section. On success sets *line and *value to the key's
- * line and its value and returns 1. *after is set to where a new key of the
+ * Finds the key in the section. On success sets *value to the start of its
+ * value and returns 1. *after is set to where a new key of the
  * section goes (the end of its last line), or NULL when the section is missing.
  */
 static int find_key(const char *buf, const char *section, const char *key,
-                    const char **line, const char **value, const char **after)
+                    const char **value, const char **after)
 {
     const char *p = buf;
     int in_section = 0;
@@ -109,7 +109,6 @@ static int find_key(const char *buf, const char *section, const char *key,
         } else if (in_section) {
             const char *v = key_value(p, end, key);
             if (v != NULL) {
-                *line = p;
                 *value = v;
                 return 1;
             }
@@ -126,7 +125,7 @@ int GetPrivateProfileString(const char *lpAppName, const char *lpKeyName, const 
     size_t len;
     char *buf = read_all(lpFileName, &len);
     const char *src = lpDefault != NULL ? lpDefault : "";
-    const char *line, *value, *after;
+    const char *value, *after;
     size_t n;
 
     if (lpReturnedString == NULL || nSize <= 0) {
@@ -134,7 +133,7 @@ int GetPrivateProfileString(const char *lpAppName, const char *lpKeyName, const 
         return 0;
     }
     if (buf != NULL && lpAppName != NULL && lpKeyName != NULL
-        && find_key(buf, lpAppName, lpKeyName, &line, &value, &after)) {
+        && find_key(buf, lpAppName, lpKeyName, &value, &after)) {
         src = value;
         n = line_len(value);
         while (n > 0 && (value[n - 1] == ' ' || value[n - 1] == '\t')) n--;
@@ -154,7 +153,7 @@ int WritePrivateProfileString(const char *lpAppName, const char *lpKeyName, cons
 {
     size_t len;
     char *buf = read_all(lpFileName, &len);
-    const char *line, *value, *after;
+    const char *value, *after;
     const char *text = buf != NULL ? buf : "";
     FILE *fp;
 
@@ -162,7 +161,7 @@ int WritePrivateProfileString(const char *lpAppName, const char *lpKeyName, cons
         free(buf);
         return 0;
     }
-    if (buf != NULL && find_key(buf, lpAppName, lpKeyName, &line, &value, &after)) {
+    if (buf != NULL && find_key(buf, lpAppName, lpKeyName, &value, &after)) {
         /* 既存の値を置き換える */
         size_t head = (size_t)(value - buf);
         const char *tail = value + line_len(value);
