@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;
 
@@ -139,37 +140,46 @@ namespace GalneZo
         /// </summary>
         private void tm_Read_Tick(object sender, EventArgs e)
         {
-            while (port.IsOpen && port.BytesToRead > 0)
+            try
             {
-                int ret = parse.ParseWeatherData(port);
-                if (ret == 1)
+                while (port.IsOpen && port.BytesToRead > 0)
                 {
-                    mdata.time = DateTime.Now;
-                    ShowWeatherData();
-                    if (Convert.ToBoolean(Properties.Settings.Default.Debug))
+                    int ret = parse.ParseWeatherData(port);
+                    if (ret == 1)
                     {
-                        int dlen = (Properties.Settings.Default.mtype == 0) ? 17 : 21;
-                        log.DegbugString(BitConverter.ToString(parse.debugbyte, 0, dlen), tb_Log);
+                        mdata.time = DateTime.Now;
+                        ShowWeatherData();
+                        if (Convert.ToBoolean(Properties.Settings.Default.Debug))
+                        {
+                            int dlen = (Properties.Settings.Default.mtype == 0) ? 17 : 21;
+                            log.DegbugString(BitConverter.ToString(parse.debugbyte, 0, dlen), tb_Log);
+                        }
+                    }
+                    else if (ret == -1)
+                    {
+                        log.LogWordCheck(7, 0, tb_Log);
+                    }
+                    else if (ret == -28)
+                    {
+                        log.LogWordCheck(29, 0, tb_Log);
+                    }
+                    else if (ret == -8 || ret == -6 || ret == -22)
+                    {
+                        // 通信が切れたときは受信を止める
+                        StopReceive();
+                        log.LogWordCheck(13, 0, tb_Log);
+                    }
+                    else if (ret < 0)
+                    {
+                        log.LogWordCheck(28, 0, tb_Log);
                     }
                 }
-                else if (ret == -1)
-                {
-                    log.LogWordCheck(7, 0, tb_Log);
-                }
-                else if (ret == -28)
-                {
-                    log.LogWordCheck(29, 0, tb_Log);
-                }
-                else if (ret == -8 || ret == -6 || ret == -22)
-                {
-                    // 通信が切れたときは受信を止める
-                    log.LogWordCheck(13, 0, tb_Log);
-                    StopReceive();
-                }
-                else if (ret < 0)
-                {
-                    log.LogWordCheck(28, 0, tb_Log);
-                }
+            }
+            catch (Exception ex) when (ex is IOException || ex is InvalidOperationException)
+            {
+                // センサーが抜かれてポートが壊れたときも、-8・-6・-22と同じく受信を止める
+                StopReceive();
+                log.LogWordCheck(13, 0, tb_Log);
             }
         }
 

@@ -52,5 +52,26 @@ namespace GalneZo.Tests
                 Assert.Contains(",21.5,48,", lines[1]);
             }
         }
+
+        [Fact]
+        public void UnpluggedSensorStopsReceivingAndKeepsRunning()
+        {
+            PseudoTerminal pty = new PseudoTerminal();
+            using (MainForm form = new MainForm())
+            {
+                Button start = form.Find<Button>("btn_Start");
+                FormDriver.ShowDialog(form, () =>
+                {
+                    Settings.Default.com = pty.SlavePath;
+                    start.PerformClick();
+                    Assert.False(start.Enabled);
+                    pty.Dispose();
+                }, () => start.Enabled);
+
+                Assert.EndsWith("DordeRel-15xxとの通信が切断されました。接続を確認後、アプリケーションを再起動して下さい。",
+                    form.Find<RichTextBox>("tb_Log").Text.TrimEnd());
+                Assert.False(form.Find<Button>("btn_Stop").Enabled);
+            }
+        }
     }
 }
