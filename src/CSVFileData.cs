@@ -62,7 +62,7 @@ namespace GalneZo
             string msgcur = "";  // 書き込む文字列
             bool attrflg = false;   // ヘッダー付与フラグ
             DateTime now = DateTime.Now;
-            StreamWriter sw;
+            StreamWriter sw = null;
             bool mtype;
 
             try
@@ -114,8 +114,8 @@ namespace GalneZo
                         mtype = true;
                         break;
                     default:
-                        // An unknown mtype escapes every catch below, and the writer opened above
-                        // is not closed.
+                        // An unknown mtype escapes every catch below; the finally still closes the
+                        // writer opened above.
                         throw new System.Exception();
                 }
 
@@ -181,8 +181,8 @@ namespace GalneZo
                 msgcur = "";
 
 
-                // Only reached on success; an exception after opening leaves the stream unclosed
-                // until finalized.
+                // Closed here so that a write error at the flush is caught below; when an
+                // exception comes first, the finally closes the writer.
                 sw.Close();
             }
             catch (ArgumentOutOfRangeException ae)
@@ -218,6 +218,20 @@ namespace GalneZo
             {
                 erflg = -5;
                 this.errcode = nre.StackTrace;
+            }
+            catch (IndexOutOfRangeException ioe)
+            {
+                erflg = -10;
+                System.Console.WriteLine("配列の境界値を超えています。");
+                this.errcode = ioe.StackTrace;
+            }
+            finally
+            {
+                // 例外のときもファイルを閉じる
+                if (sw != null)
+                {
+                    sw.Close();
+                }
             }
 
             // Error codes from DataToCSV are overwritten by the second call; only the last call's

@@ -85,9 +85,9 @@ namespace GalneZo
         public float getRotate()
         {
             float round = 0;
-            // setRotate locks eventRotate, not resultRotate, so this lock does not exclude a
-            // concurrent update.
-            lock (this.resultRotate) {
+            // setRotate and clear rebuild resultRotate under the eventRotate lock, so the same
+            // lock is taken here.
+            lock (this.eventRotate) {
                 // +〜0〜+ではなく、-〜0〜+で行えるように角度を差分に変更。
                 // 0の場合は単体値返却。
                 if (resultRotate.Count <= 1) {

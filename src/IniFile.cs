@@ -35,10 +35,10 @@ namespace GalneZo
         {
             get
             {
-                // The buffer holds 255 chars, so a longer stored value comes back cut short; a
-                // missing key or file yields an empty string because the default passed is
-                // String.Empty.
-                StringBuilder sb = new StringBuilder(255);
+                // The buffer holds the hex form of CSVFILEAREA (3 chars a byte) for a path of up to
+                // 4096 UTF-8 bytes; a missing key or file yields an empty string because the default
+                // passed is String.Empty.
+                StringBuilder sb = new StringBuilder(12288);
                 GetPrivateProfileString(section, key, String.Empty, sb, sb.Capacity, filePath);
 
                 return sb.ToString();
@@ -217,7 +217,8 @@ namespace GalneZo
                 Properties.Settings.Default.minute = this["output", "MINUTE"];
                 Properties.Settings.Default.Cycle = this["output", "CYCLE"];
                 // バイト配列をエンコーディング制御を行い文字列に戻して格納する
-                string[] sArrays = this["output", "CSVFILEAREA"].Split('-');
+                // 空のキーは空のパスとして読む
+                string[] sArrays = this["output", "CSVFILEAREA"].Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
                 int i;
                 for (i = 0; i < sArrays.Length; i++)
                 {

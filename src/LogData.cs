@@ -133,20 +133,25 @@ namespace GalneZo
 
                     // エンコーディングShift_JISで保存する
                     StreamWriter sw = new StreamWriter(st, System.Text.Encoding.GetEncoding("shift_jis"));
-                    sw.Write(SampleText);
+                    try
+                    {
+                        sw.Write(SampleText);
 
-                    // ログ出力する
-                    log.Select(log.Text.Length, 0);
-                    if (mode == 0) {
-                        log.SelectedText = log.SelectedText + dt.ToString("yyyy/MM/dd HH:mm:ss ") + sfd.FileName + "に保存されました。\r\n";
-                    } else {
-                        log.SelectedText = log.SelectedText + dt.ToString("yyyy/MM/dd HH:mm:ss ") + sfd.FileName + " has been saved.\r\n";
+                        // ログ出力する
+                        log.Select(log.Text.Length, 0);
+                        if (mode == 0) {
+                            log.SelectedText = log.SelectedText + dt.ToString("yyyy/MM/dd HH:mm:ss ") + sfd.FileName + "に保存されました。\r\n";
+                        } else {
+                            log.SelectedText = log.SelectedText + dt.ToString("yyyy/MM/dd HH:mm:ss ") + sfd.FileName + " has been saved.\r\n";
+                        }
+                        log.SelectionStart = log.TextLength;
+                        log.ScrollToCaret();
                     }
-                    log.SelectionStart = log.TextLength;
-                    log.ScrollToCaret();
-
-                    // クローズ
-                    sw.Close();
+                    finally
+                    {
+                        // クローズ（例外のときも閉じる）
+                        sw.Close();
+                    }
                 }
             }
             catch (ArgumentException aex)

@@ -16,7 +16,8 @@ namespace GalneZo
         /// </summary>
         public static string push_str;
 
-        private IniFile ini = new IniFile("./DordeRel-1500.ini");
+        private const string IniPath = "./DordeRel-1500.ini";
+        private IniFile ini = new IniFile(IniPath);
         private LogData log = new LogData();
         private MeasurementData mdata = new MeasurementData();
         private ParseData parse;
@@ -31,13 +32,21 @@ namespace GalneZo
 
         private void MainForm_Load(object sender, EventArgs e)
         {
+            // 初回起動で設定ファイルがないとき、または設定を読めないときは初期値のファイルを作る
+            bool read = File.Exists(IniPath);
             try
             {
-                ini.IniFileRead();
+                if (read)
+                {
+                    ini.IniFileRead();
+                }
             }
             catch (FormatException)
             {
-                // 初回起動などで設定を読めないときは初期値のファイルを作る
+                read = false;
+            }
+            if (!read)
+            {
                 log.LogWordCheck(11, 0, tb_Log);
                 ini.IniFileWrite(true);
                 ini.IniFileRead();

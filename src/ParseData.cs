@@ -611,8 +611,8 @@ namespace GalneZo
         /// <summary>
         /// Turns the raw u* fields into engineering units inside weatherdata, updates running
         /// aggregates (rain total, wind mean, gust max), runs range checks and passes the result to
-        /// mdata. The return value of UsefulRangeCheck is overwritten by SetWeatherData, so a
-        /// range-check error code is not returned.
+        /// mdata. A range-check error code (a malformed limit setting) is returned instead, and
+        /// the result is not passed on.
         /// </summary>
         public int DataConversion()
         {
@@ -755,7 +755,8 @@ namespace GalneZo
                 weatherdata.counter++;
                 
                
-                ret = mdata.SetWeatherData(weatherdata);                             // mdata.SetWeatherData(weatherdata)
+                // 範囲チェックの設定が不正なときは格納せず、そのエラーを返す
+                if (ret == 0) ret = mdata.SetWeatherData(weatherdata);                             // mdata.SetWeatherData(weatherdata)
             }
             catch (System.FormatException ex)
             {
@@ -895,7 +896,7 @@ namespace GalneZo
                         {
                             if (Convert.ToUInt16(Properties.Settings.Default.winddir_max) < weatherdata.WindDir && weatherdata.WindDir < DIRMAX)
                             {
-                                weatherdata.e_WindDir = (Int16)(DIRMAX - weatherdata.WindDir);
+                                weatherdata.e_WindDir = (Int16)(weatherdata.WindDir - Convert.ToUInt16(Properties.Settings.Default.winddir_max));
                             }
                             else
                             {

@@ -405,7 +405,7 @@ namespace GalneZo
                         MessageWordCheck(this.mode, 1, this.sensuid);
                         return false;
                     }
-                    if (tb_MiniTemperature.Text == tb_MaxTemperature.Text)
+                    if (float.Parse(tb_MiniTemperature.Text) == float.Parse(tb_MaxTemperature.Text))
                     {
                         MessageWordCheck(this.mode, 2, this.sensuid);
                         return false;
@@ -438,7 +438,7 @@ namespace GalneZo
                         MessageWordCheck(this.mode, 4, this.sensuid);
                         return false;
                     }
-                    if (tb_MiniHumidity.Text == tb_MaxHumidity.Text)
+                    if (int.Parse(tb_MiniHumidity.Text) == int.Parse(tb_MaxHumidity.Text))
                     {
                         MessageWordCheck(this.mode, 5, this.sensuid);
                         return false;
@@ -469,7 +469,7 @@ namespace GalneZo
                         MessageWordCheck(this.mode, 7, this.sensuid);
                         return false;
                     }
-                    if (tb_MiniWindSpeed.Text == tb_MaxWindSpeed.Text)
+                    if (float.Parse(tb_MiniWindSpeed.Text) == float.Parse(tb_MaxWindSpeed.Text))
                     {
                         MessageWordCheck(this.mode, 8, this.sensuid);
                         return false;
@@ -500,7 +500,7 @@ namespace GalneZo
                         MessageWordCheck(this.mode, 10, this.sensuid);
                         return false;
                     }
-                    if (tb_MiniGust.Text == tb_MaxGust.Text)
+                    if (float.Parse(tb_MiniGust.Text) == float.Parse(tb_MaxGust.Text))
                     {
                         MessageWordCheck(this.mode, 11, this.sensuid);
                         return false;
@@ -531,7 +531,7 @@ namespace GalneZo
                         MessageWordCheck(this.mode, 13, this.sensuid);
                         return false;
                     }
-                    if (tb_MiniRainfall.Text == tb_MaxRainfall.Text)
+                    if (float.Parse(tb_MiniRainfall.Text) == float.Parse(tb_MaxRainfall.Text))
                     {
                         MessageWordCheck(this.mode, 14, this.sensuid);
                         return false;
@@ -562,7 +562,7 @@ namespace GalneZo
                         MessageWordCheck(this.mode, 16, sensuid);
                         return false;
                     }
-                    if (tb_MiniUVI.Text == tb_MaxUVI.Text)
+                    if (int.Parse(tb_MiniUVI.Text) == int.Parse(tb_MaxUVI.Text))
                     {
                         MessageWordCheck(this.mode, 17, sensuid);
                         return false;
@@ -596,7 +596,7 @@ namespace GalneZo
                         MessageWordCheck(this.mode, 19, this.sensuid);
                         return false;
                     }
-                    if (tb_MiniLight.Text == tb_MaxLight.Text)
+                    if (float.Parse(tb_MiniLight.Text) == float.Parse(tb_MaxLight.Text))
                     {
                         MessageWordCheck(this.mode, 20, this.sensuid);
                         return false;
@@ -629,7 +629,7 @@ namespace GalneZo
                         MessageWordCheck(this.mode, 22, this.sensuid);
                         return false;
                     }
-                    if (tb_MiniPascal.Text == tb_MaxPascal.Text)
+                    if (float.Parse(tb_MiniPascal.Text) == float.Parse(tb_MaxPascal.Text))
                     {
                         MessageWordCheck(this.mode, 23, sensuid);
                         return false;

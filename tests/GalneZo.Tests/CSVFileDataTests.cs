@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -69,6 +70,22 @@ namespace GalneZo.Tests
             Assert.Equal(12, lines[0].Split(',').Length);
             Assert.EndsWith("照度(lux),気圧(hPa),バッテリ状態", lines[0]);
             Assert.EndsWith(",5000.5,1013,1", lines[1]);
+        }
+
+        [Fact]
+        public void FailedWritesReturnTheirCodeAndCloseTheFile()
+        {
+            Settings.Default.mtype = 0;
+            CSVFileData cfd = new CSVFileData();
+            ArrayList[] bad = Reading();
+            bad[0].Clear();
+            Assert.Equal(-24, cfd.WriteCSVFile(bad, dir, "d.csv"));
+            Assert.Equal(-10, cfd.WriteCSVFile(Reading().Take(10).ToArray(), dir, "d.csv"));
+
+            // ヘッダーは閉じたときに書かれ、次の書込みは開ける
+            string[] lines = Write(cfd, "d.csv");
+            Assert.Equal(2, lines.Length);
+            Assert.StartsWith("受信時刻,", lines[0]);
         }
 
         [Fact]

@@ -24,7 +24,9 @@ namespace GalneZo.Tests
             {
                 if (p.PropertyType == typeof(string)) Settings.Default[p.Name] = p.Name + "-値";
             }
-            Settings.Default.CSVFileArea = "/tmp/気象データ";
+            // 85バイトを超える非ASCIIのパスも切れずに戻る
+            string area = "/tmp/気象データ/二〇二六年十二月分/屋上の観測所/DordeRel-15xx/測定値";
+            Settings.Default.CSVFileArea = area;
             Settings.Default.mtype = 2;
             ini.IniFileWrite(false);
 
@@ -39,7 +41,7 @@ namespace GalneZo.Tests
             {
                 if (p.PropertyType == typeof(string) && p.Name != "CSVFileArea") Assert.Equal(p.Name + "-値", Settings.Default[p.Name]);
             }
-            Assert.Equal("/tmp/気象データ", Settings.Default.CSVFileArea);
+            Assert.Equal(area, Settings.Default.CSVFileArea);
             Assert.Equal(2, Settings.Default.mtype);
             Assert.Contains("CSVFILEAREA=2F-74-6D-70-2F-E6-B0-97", File.ReadAllText(path));
         }
@@ -61,6 +63,20 @@ namespace GalneZo.Tests
             Assert.Equal("60000", Settings.Default.Cycle);
             Assert.Equal(Application.StartupPath, Settings.Default.CSVFileArea);
             Assert.Equal("", Settings.Default.tmp_max);
+        }
+
+        [Fact]
+        public void EmptyCsvPathKeyStillLoadsTheOtherSettings()
+        {
+            IniFile ini = new IniFile(path);
+            ini.IniFileWrite(true);
+            ini["output", "CSVFILEAREA"] = "";
+            ini["range", "TMP_MAX"] = "30";
+            Settings.Default.tmp_max = "";
+            ini.IniFileRead();
+
+            Assert.Equal("", Settings.Default.CSVFileArea);
+            Assert.Equal("30", Settings.Default.tmp_max);
         }
 
         [Theory]

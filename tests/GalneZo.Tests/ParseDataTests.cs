@@ -98,6 +98,11 @@ namespace GalneZo.Tests
 
             parse.ParseDumpData(PseudoTerminal.Frame(true, temp: 15));
             Assert.Equal(0f, (float)Shown()[1][0]);
+
+            // 不正な上限値は成功として返らず、その回の値は格納されない
+            Settings.Default.tmp_max = "3O";
+            Assert.Equal(-15, Receive(PseudoTerminal.Frame(true, temp: 40)));
+            Assert.Equal(15f, (float)Shown()[0][1]);
         }
 
         [Fact]
