@@ -45,9 +45,9 @@ namespace GalneZo
         #endregion
 
         #region スタティック変数#
-        static private byte[] savebyte = new byte[21];
-        static private Int16[] sinbuf = new Int16[38];
-        static private Int16[] cosbuf = new Int16[38];
+        static private byte[] savebyte = new byte[MAXBYTE];
+        static private Int16[] sinbuf = new Int16[MAX_ROTATE];
+        static private Int16[] cosbuf = new Int16[MAX_ROTATE];
         static private byte nextadd = 0;
         static private byte index = 0;
         static private UInt16 MemRainFallCount = 0x0000;
@@ -58,7 +58,7 @@ namespace GalneZo
         private UInt16[] windComparison = new UInt16[2];
         private List<Single> windAverager = new List<Single>();
 
-        public byte[] debugbyte = new byte[21];
+        public byte[] debugbyte = new byte[MAXBYTE];
 
         private readonly int mode;
 
@@ -113,24 +113,24 @@ namespace GalneZo
         public int ParseWeatherData( System.IO.Ports.SerialPort port)
         {
             int f = 0;
-            byte[] data = new byte[21];
+            byte[] data = new byte[MAXBYTE];
             int buffercnt = 0;
 
             len = 0;
-            for (int i = 0; i < 21; i++)   data[i] = 0;
+            for (int i = 0; i < MAXBYTE; i++)   data[i] = 0;
 
             switch (Properties.Settings.Default.mtype)
             {
                 case 0:
-                    dlen = 17;      //データ長[byte]	
+                    dlen = OLD_D_FMT;      //データ長[byte]	
                     sensuid = 0;
                     break;
                 case 1:
-                    dlen = 21;      //データ長[byte]	
+                    dlen = NEW_D_FMT;      //データ長[byte]	
                     sensuid = 0;
                     break;
                 case 2:
-                    dlen = 21;      //データ長[byte]	
+                    dlen = NEW_D_FMT;      //データ長[byte]	
                     sensuid = 1;
                     break;
                 default:
@@ -140,7 +140,7 @@ namespace GalneZo
             try
             {
                 if (port == null) throw new NullReferenceException();
-                len = port.Read(data, 0, 21);
+                len = port.Read(data, 0, MAXBYTE);
 
                 System.Console.WriteLine(DateTime.Now);
 
@@ -170,7 +170,7 @@ namespace GalneZo
                 //伝文の一巡
                 if (sw.ElapsedMilliseconds > 10000)
                 {
-                    for (int i = 0; i < 21; i++)
+                    for (int i = 0; i < MAXBYTE; i++)
                         savebyte[i] = 0;
 
                     sw.Stop();
@@ -182,7 +182,7 @@ namespace GalneZo
                 // Partial reads accumulate in savebyte starting at offset wait. If a read would
                 // push the total past 21 bytes, the whole buffer is discarded and reassembly
                 // restarts from zero instead of carrying over the surplus.
-                if ((len + wait) <= 21)
+                if ((len + wait) <= MAXBYTE)
                 {
                     for (int i = wait; i < len + wait; i++)
                     {
@@ -195,7 +195,7 @@ namespace GalneZo
                 }
                 else
                 {
-                    for (int i = 0; i < 21; i++)
+                    for (int i = 0; i < MAXBYTE; i++)
                         savebyte[i] = 0;
 
                     sw.Stop();
@@ -207,7 +207,7 @@ namespace GalneZo
                 // A frame is decoded only once wait equals the exact length for the configured
                 // mtype and byte 0 is '$'. A full-length buffer without '$' is left as it is; it
                 // is cleared later by the overflow branch or the 10-second timeout.
-                if ((wait == 17 && Properties.Settings.Default.mtype == 0) || ( wait == 21 && (Properties.Settings.Default.mtype == 1 || Properties.Settings.Default.mtype == 2)))
+                if ((wait == OLD_D_FMT && Properties.Settings.Default.mtype == 0) || ( wait == NEW_D_FMT && (Properties.Settings.Default.mtype == 1 || Properties.Settings.Default.mtype == 2)))
                 {
                     //先頭が'$'のデータをセット
                     if (savebyte[0] == '$')
@@ -251,11 +251,11 @@ namespace GalneZo
                 switch (Properties.Settings.Default.mtype)
                 {
                     case 0:
-                        if (wait > 17) f = -28;
+                        if (wait > OLD_D_FMT) f = -28;
                         break;
                     case 1:
                     case 2:
-                        if (wait > 21) f = -28;
+                        if (wait > NEW_D_FMT) f = -28;
                         break;
                     default:
                         throw new Exception();
