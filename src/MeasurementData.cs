@@ -364,7 +364,7 @@ namespace GalneZo
             }
             // The battery flag is copied only after both groups were stored, so an early -12
             // return leaves the previous battery value in place.
-            this.low_battery = (Byte)weatherdata.low_battery;
+            this.low_battery = weatherdata.low_battery;
             return 0;
         }
 

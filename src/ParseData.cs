@@ -667,7 +667,7 @@ namespace GalneZo
                 weatherdata.uvi = uuvi;
 
                 //照度データ 上位+中位+下位
-                flight = (float)(ulight / 10UL);
+                flight = ulight / 10UL;
                 flight += (float)(ulight % 10UL) / 10;
                 weatherdata.light = flight;
 
@@ -681,23 +681,23 @@ namespace GalneZo
                     }
                     else
                     {
-                        weatherdata.rainfall += (float)(urainfall - MemRainFallCount) * Constants.RAINFALL[sensuid];	//降雨量
+                        weatherdata.rainfall += (urainfall - MemRainFallCount) * Constants.RAINFALL[sensuid];	//降雨量
                     }
                 }
                 else
                 {
-                    if ((UInt16)urainfall >= MemRainFallCount)
+                    if (urainfall >= MemRainFallCount)
                     {
-                        weatherdata.rainfall += (float)(urainfall - MemRainFallCount) * Constants.RAINFALL[sensuid];	//降雨量
+                        weatherdata.rainfall += (urainfall - MemRainFallCount) * Constants.RAINFALL[sensuid];	//降雨量
                     }
                     else
                     {
                         // The counter has wrapped past 0xFFFF. Example: previous 0xFFFE, now
                         // 0x0001 gives 1 + 1 + 1 = 3 counts.
-                        weatherdata.rainfall += (float)(urainfall + (0xffff - MemRainFallCount) + 1) * Constants.RAINFALL[sensuid];	//降雨量
+                        weatherdata.rainfall += (urainfall + (0xffff - MemRainFallCount) + 1) * Constants.RAINFALL[sensuid];	//降雨量
                     }
                 }
-                MemRainFallCount = (UInt16)urainfall;
+                MemRainFallCount = urainfall;
 
                 // The average is the mean of every sample since the last reset: windsotre /
                 // windcount. windcount is at least 1 here, so the division is never by zero.
@@ -706,7 +706,7 @@ namespace GalneZo
                 
                 windsotre += fwindspeed;
 
-                fgust = (Single)ugustspeed;// ここの計算で出てくる値、有効数字取り出し
+                fgust = ugustspeed;// ここの計算で出てくる値、有効数字取り出し
                 fgust *= Constants.GUSTSPEED[sensuid];// 10分間の最大瞬間風速（m/s）算出
 
                 // The gust value is the largest seen since the last reset, not the latest reading.
@@ -762,7 +762,7 @@ namespace GalneZo
             {
                 System.Console.WriteLine("型名の書式が一致しません。");
                 errcode = ex.StackTrace;
-                ret = (int)-15;
+                ret = -15;
             }
 
             return (ret == 0 ? 0 : ret);
@@ -786,8 +786,8 @@ namespace GalneZo
             UInt16 uAd = 0;        //比較値用
             try
             {
-                sinbuf[index] = (Int16)(Math.Sin((double)((double)wdir * 0.017453292519943295)) * 100);
-                cosbuf[index] = (Int16)(Math.Cos((double)((double)wdir * 0.017453292519943295)) * 100);
+                sinbuf[index] = (Int16)(Math.Sin(wdir * (Math.PI / 180)) * 100);
+                cosbuf[index] = (Int16)(Math.Cos(wdir * (Math.PI / 180)) * 100);
 
                 index++;
                 if (index == MAX_ROTATE) index = 0;
@@ -803,9 +803,9 @@ namespace GalneZo
                 sind /= nextadd;
                 cosd /= nextadd;
 
-                ad = Math.Atan2((double)sind, (double)cosd);
+                ad = Math.Atan2(sind, cosd);
                 
-                ad *= 57.29577951308232;
+                ad *= 180 / Math.PI;
                 if (ad < 0.0) ad += 360.0;
 
                 // Rounds to the nearest degree from the tenths digit. Example: 123.6 → uAd=1236 →
@@ -892,7 +892,7 @@ namespace GalneZo
                         {
                             weatherdata.e_WindDir = 0;
                         }
-                        else if (Convert.ToInt32(Math.Round((double)(DIRMAX - (Convert.ToUInt16(Properties.Settings.Default.winddir_max) - Convert.ToUInt16(Properties.Settings.Default.winddir_min))) / 2.0, 0, MidpointRounding.AwayFromZero)) + Convert.ToUInt16(Properties.Settings.Default.winddir_max) > DIRMAX)
+                        else if (Convert.ToInt32(Math.Round((DIRMAX - (Convert.ToUInt16(Properties.Settings.Default.winddir_max) - Convert.ToUInt16(Properties.Settings.Default.winddir_min))) / 2.0, 0, MidpointRounding.AwayFromZero)) + Convert.ToUInt16(Properties.Settings.Default.winddir_max) > DIRMAX)
                         {
                             if (Convert.ToUInt16(Properties.Settings.Default.winddir_max) < weatherdata.WindDir && weatherdata.WindDir < DIRMAX)
                             {
@@ -939,7 +939,7 @@ namespace GalneZo
                 {
                     if (weatherdata.tmp > Convert.ToSingle(Properties.Settings.Default.tmp_max))
                     {
-                        weatherdata.e_tmp = (Single)(weatherdata.tmp - Convert.ToSingle(Properties.Settings.Default.tmp_max));
+                        weatherdata.e_tmp = weatherdata.tmp - Convert.ToSingle(Properties.Settings.Default.tmp_max);
                         // The deviation is rounded to one decimal through a string round trip,
                         // using the current culture's format for ToString and Convert.ToSingle
                         // alike.
@@ -956,7 +956,7 @@ namespace GalneZo
                 {
                     if (weatherdata.tmp < Convert.ToSingle(Properties.Settings.Default.tmp_min))
                     {
-                        weatherdata.e_tmp = (Single)((Convert.ToSingle(Properties.Settings.Default.tmp_min) - weatherdata.tmp) * (-1));
+                        weatherdata.e_tmp = (Convert.ToSingle(Properties.Settings.Default.tmp_min) - weatherdata.tmp) * (-1);
                         weatherdata.e_tmp = Convert.ToSingle(weatherdata.e_tmp.ToString("F1"));
                     }
                     else
@@ -1006,7 +1006,7 @@ namespace GalneZo
                 {
                     if (weatherdata.windspeed > Convert.ToSingle(Properties.Settings.Default.windspeed_max))
                     {
-                        weatherdata.e_windspeed = (Single)(weatherdata.windspeed - Convert.ToSingle(Properties.Settings.Default.windspeed_max));
+                        weatherdata.e_windspeed = weatherdata.windspeed - Convert.ToSingle(Properties.Settings.Default.windspeed_max);
                         weatherdata.e_windspeed = Convert.ToSingle(weatherdata.e_windspeed.ToString("F1"));
                     }
                     else
@@ -1019,7 +1019,7 @@ namespace GalneZo
                 {
                     if (weatherdata.windspeed < Convert.ToSingle(Properties.Settings.Default.windspeed_min))
                     {
-                        weatherdata.e_windspeed = (Single)((Convert.ToSingle(Properties.Settings.Default.windspeed_min) - weatherdata.windspeed) * (-1));
+                        weatherdata.e_windspeed = (Convert.ToSingle(Properties.Settings.Default.windspeed_min) - weatherdata.windspeed) * (-1);
                         weatherdata.e_windspeed = Convert.ToSingle(weatherdata.e_windspeed.ToString("F1"));
                     }
                     else
@@ -1038,7 +1038,7 @@ namespace GalneZo
                 {
                     if (weatherdata.gustspeed > Convert.ToSingle(Properties.Settings.Default.gustspeed_max))
                     {
-                        weatherdata.e_gustspeed = (Single)(weatherdata.gustspeed - Convert.ToSingle(Properties.Settings.Default.gustspeed_max));
+                        weatherdata.e_gustspeed = weatherdata.gustspeed - Convert.ToSingle(Properties.Settings.Default.gustspeed_max);
                         weatherdata.e_gustspeed = Convert.ToSingle(weatherdata.e_gustspeed.ToString("F1"));
                     }
                     else
@@ -1051,7 +1051,7 @@ namespace GalneZo
                 {
                     if (weatherdata.gustspeed < Convert.ToSingle(Properties.Settings.Default.gustspeed_min))
                     {
-                        weatherdata.e_gustspeed = (Single)((Convert.ToSingle(Properties.Settings.Default.gustspeed_min) - weatherdata.gustspeed) * (-1));
+                        weatherdata.e_gustspeed = (Convert.ToSingle(Properties.Settings.Default.gustspeed_min) - weatherdata.gustspeed) * (-1);
                         weatherdata.e_gustspeed = Convert.ToSingle(weatherdata.e_gustspeed.ToString("F1"));
                     }
                     else
@@ -1070,7 +1070,7 @@ namespace GalneZo
                 {
                     if (weatherdata.rainfall > Convert.ToSingle(Properties.Settings.Default.rainfall_max))
                     {
-                        weatherdata.e_rainfall = (Single)(weatherdata.rainfall - Convert.ToSingle(Properties.Settings.Default.rainfall_max));
+                        weatherdata.e_rainfall = weatherdata.rainfall - Convert.ToSingle(Properties.Settings.Default.rainfall_max);
                         weatherdata.e_rainfall = Convert.ToSingle(weatherdata.e_rainfall.ToString("F1"));
                     }
                     else
@@ -1083,7 +1083,7 @@ namespace GalneZo
                 {
                     if (weatherdata.rainfall < Convert.ToSingle(Properties.Settings.Default.rainfall_min))
                     {
-                        weatherdata.e_rainfall = (Single)((Convert.ToSingle(Properties.Settings.Default.rainfall_min) - weatherdata.rainfall) * (-1));
+                        weatherdata.e_rainfall = (Convert.ToSingle(Properties.Settings.Default.rainfall_min) - weatherdata.rainfall) * (-1);
                         weatherdata.e_rainfall = Convert.ToSingle(weatherdata.e_rainfall.ToString("F1"));
                     }
                     else
@@ -1132,7 +1132,7 @@ namespace GalneZo
                 {
                     if (weatherdata.light > Convert.ToSingle(Properties.Settings.Default.light_max))
                     {
-                        weatherdata.e_light = (Single)(weatherdata.light - Convert.ToSingle(Properties.Settings.Default.light_max));
+                        weatherdata.e_light = weatherdata.light - Convert.ToSingle(Properties.Settings.Default.light_max);
                         weatherdata.e_light = Convert.ToSingle(weatherdata.e_light.ToString("F1"));
                     }
                     else
@@ -1145,7 +1145,7 @@ namespace GalneZo
                 {
                     if (weatherdata.light < Convert.ToSingle(Properties.Settings.Default.light_min))
                     {
-                        weatherdata.e_light = (Single)((Convert.ToSingle(Properties.Settings.Default.light_min) - weatherdata.light) * (-1));
+                        weatherdata.e_light = (Convert.ToSingle(Properties.Settings.Default.light_min) - weatherdata.light) * (-1);
                         weatherdata.e_light = Convert.ToSingle(weatherdata.e_light.ToString("F1"));
                     }
                     else
@@ -1276,22 +1276,22 @@ namespace GalneZo
 			// str[0] :日本語
 			// str[1] :英語
 
-            if ((Single)347.7 <= tmp && tmp <= (Single)360 || (Single)0 <= tmp && tmp <= (Single)11.3) dir = 0;
-            else if ((Single)11.4 <= tmp && tmp <= (Single)33.9) dir = 1;
-            else if ((Single)34 <= tmp && tmp <= (Single)56.6) dir = 2;
-            else if ((Single)56.7 <= tmp && tmp <= (Single)79.3) dir = 3;
-            else if ((Single)79.4 <= tmp && tmp <= (Single)101) dir = 4;
-            else if ((Single)101.1 <= tmp && tmp <= (Single)123.7) dir = 5;
-            else if ((Single)123.8 <= tmp && tmp <= (Single)146.4) dir = 6;
-            else if ((Single)146.5 <= tmp && tmp <= (Single)169.1) dir = 7;
-            else if ((Single)169.2 <= tmp && tmp <= (Single)191) dir = 8;
-            else if ((Single)191.1 <= tmp && tmp <= (Single)213.7) dir = 9;
-            else if ((Single)213.8 <= tmp && tmp <= (Single)236.3) dir = 10;
-            else if ((Single)236.4 <= tmp && tmp <= (Single)259) dir = 11;
-            else if ((Single)259.1 <= tmp && tmp <= (Single)281.7) dir = 12;
-            else if ((Single)281.8 <= tmp && tmp <= (Single)304.4) dir = 13;
-            else if ((Single)304.5 <= tmp && tmp <= (Single)327.1) dir = 14;
-            else if ((Single)327.2 <= tmp && tmp <= (Single)347.6) dir = 15;
+            if (347.7f <= tmp && tmp <= 360 || 0 <= tmp && tmp <= 11.3f) dir = 0;
+            else if (11.4f <= tmp && tmp <= 33.9f) dir = 1;
+            else if (34 <= tmp && tmp <= 56.6f) dir = 2;
+            else if (56.7f <= tmp && tmp <= 79.3f) dir = 3;
+            else if (79.4f <= tmp && tmp <= 101) dir = 4;
+            else if (101.1f <= tmp && tmp <= 123.7f) dir = 5;
+            else if (123.8f <= tmp && tmp <= 146.4f) dir = 6;
+            else if (146.5f <= tmp && tmp <= 169.1f) dir = 7;
+            else if (169.2f <= tmp && tmp <= 191) dir = 8;
+            else if (191.1f <= tmp && tmp <= 213.7f) dir = 9;
+            else if (213.8f <= tmp && tmp <= 236.3f) dir = 10;
+            else if (236.4f <= tmp && tmp <= 259) dir = 11;
+            else if (259.1f <= tmp && tmp <= 281.7f) dir = 12;
+            else if (281.8f <= tmp && tmp <= 304.4f) dir = 13;
+            else if (304.5f <= tmp && tmp <= 327.1f) dir = 14;
+            else if (327.2f <= tmp && tmp <= 347.6f) dir = 15;
             else dir = 20;
 
             tmp = winddir;

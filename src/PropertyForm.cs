@@ -751,10 +751,10 @@ namespace GalneZo
             else if (Char.IsDigit(e.KeyChar))
                 e.Handled = false;
             //小数点($.$)の制御
-            else if (e.KeyChar == (char)46 && objTxt.Text.IndexOf('.') < 0)
+            else if (e.KeyChar == '.' && objTxt.Text.IndexOf('.') < 0)
                 e.Handled = false;
             //マイナス制御
-            else if (e.KeyChar == (char)45 && objTxt.Text.IndexOf('-') < 0)
+            else if (e.KeyChar == '-' && objTxt.Text.IndexOf('-') < 0)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -765,9 +765,9 @@ namespace GalneZo
                 e.Handled = false;
             else if (Char.IsDigit(e.KeyChar))
                 e.Handled = false;
-            else if (e.KeyChar == (char)46 && (sender as TextBox).Text.IndexOf('.') < 0)
+            else if (e.KeyChar == '.' && (sender as TextBox).Text.IndexOf('.') < 0)
                 e.Handled = false;
-            else if (e.KeyChar == (char)45 && (sender as TextBox).Text.IndexOf('-') < 0)
+            else if (e.KeyChar == '-' && (sender as TextBox).Text.IndexOf('-') < 0)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -804,7 +804,7 @@ namespace GalneZo
                 e.Handled = false;
             else if (Char.IsDigit(e.KeyChar))
                 e.Handled = false;
-            else if (e.KeyChar == (char)46 && (sender as TextBox).Text.IndexOf('.') < 0)
+            else if (e.KeyChar == '.' && (sender as TextBox).Text.IndexOf('.') < 0)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -815,7 +815,7 @@ namespace GalneZo
                 e.Handled = false;
             else if (Char.IsDigit(e.KeyChar))
                 e.Handled = false;
-            else if (e.KeyChar == (char)46 && (sender as TextBox).Text.IndexOf('.') < 0)
+            else if (e.KeyChar == '.' && (sender as TextBox).Text.IndexOf('.') < 0)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -826,7 +826,7 @@ namespace GalneZo
                 e.Handled = false;
             else if (Char.IsDigit(e.KeyChar))
                 e.Handled = false;
-            else if (e.KeyChar == (char)46 && (sender as TextBox).Text.IndexOf('.') < 0)
+            else if (e.KeyChar == '.' && (sender as TextBox).Text.IndexOf('.') < 0)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -837,7 +837,7 @@ namespace GalneZo
                 e.Handled = false;
             else if (Char.IsDigit(e.KeyChar))
                 e.Handled = false;
-            else if (e.KeyChar == (char)46 && (sender as TextBox).Text.IndexOf('.') < 0)
+            else if (e.KeyChar == '.' && (sender as TextBox).Text.IndexOf('.') < 0)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -848,7 +848,7 @@ namespace GalneZo
                 e.Handled = false;
             else if (Char.IsDigit(e.KeyChar))
                 e.Handled = false;
-            else if (e.KeyChar == (char)46 && (sender as TextBox).Text.IndexOf('.') < 0)
+            else if (e.KeyChar == '.' && (sender as TextBox).Text.IndexOf('.') < 0)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -859,7 +859,7 @@ namespace GalneZo
                 e.Handled = false;
             else if (Char.IsDigit(e.KeyChar))
                 e.Handled = false;
-            else if (e.KeyChar == (char)46 && (sender as TextBox).Text.IndexOf('.') < 0)
+            else if (e.KeyChar == '.' && (sender as TextBox).Text.IndexOf('.') < 0)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -888,7 +888,7 @@ namespace GalneZo
                 e.Handled = false;
             else if (Char.IsDigit(e.KeyChar))
                 e.Handled = false;
-            else if (e.KeyChar == (char)46 && (sender as TextBox).Text.IndexOf('.') < 0)
+            else if (e.KeyChar == '.' && (sender as TextBox).Text.IndexOf('.') < 0)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -899,7 +899,7 @@ namespace GalneZo
                 e.Handled = false;
             else if (Char.IsDigit(e.KeyChar))
                 e.Handled = false;
-            else if (e.KeyChar == (char)46 && (sender as TextBox).Text.IndexOf('.') < 0)
+            else if (e.KeyChar == '.' && (sender as TextBox).Text.IndexOf('.') < 0)
                 e.Handled = false;
             else
                 e.Handled = true;
