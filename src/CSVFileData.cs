@@ -250,7 +250,6 @@ namespace GalneZo
         /// </summary>
         public int DataToCSV(System.Collections.ArrayList[] list, bool flg)
         {
-            int cnt = this.dt.Columns.Count;
             int value = 0;
             int repnum = 0;
             string[,] header = new string[,] {{""}, {""}};
@@ -289,8 +288,6 @@ namespace GalneZo
 
             try
             {
-                System.Text.Encoding _SHIFT_JIS = System.Text.Encoding.GetEncoding("UTF-8");
-
                 // テーブルの中身が無い際or再指定の際
                 if (dt.Columns.Count == 0 || attr_flg == 0)
                 {

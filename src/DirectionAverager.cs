@@ -94,7 +94,6 @@ namespace GalneZo
                     // With zero or one sample the last raw input is returned as is.
                     round = nextRotate;
                 } else {
-                    round = 0;
                     for (int i = 0; i < resultRotate.Count; i++) {
                         round += resultRotate[i];
                     }

@@ -113,8 +113,6 @@ namespace GalneZo
                 // from yyyyMMdd.
                 sfd.FileName = "GalneZo_log." + dt.ToString("yyyyMMdd") + ".txt";
                 sfd.Filter = "txtファイル(*.txt)|*.txt";
-                sfd.RestoreDirectory = true;
-
                 // ダイアログを閉じる前のディレクトリに戻す
                 sfd.RestoreDirectory = true;
 
@@ -129,13 +127,12 @@ namespace GalneZo
                 {
                     // 指定したファイルをオープンする
                     Stream st = sfd.OpenFile();
-                    string SampleText = log.Text;
 
                     // エンコーディングShift_JISで保存する
                     StreamWriter sw = new StreamWriter(st, System.Text.Encoding.GetEncoding("shift_jis"));
                     try
                     {
-                        sw.Write(SampleText);
+                        sw.Write(log.Text);
 
                         // ログ出力する
                         log.Select(log.Text.Length, 0);

@@ -291,7 +291,7 @@ namespace GalneZo
                 errcode = ex.StackTrace;
             }
 
-            return (f == 0 ? 0 : f);
+            return f;
         }
         #endregion
 
@@ -589,7 +589,7 @@ namespace GalneZo
 
             }
 
-            return (loop == 0 ? 0 : loop);
+            return loop;
         }
         #endregion
 
@@ -765,7 +765,7 @@ namespace GalneZo
                 ret = -15;
             }
 
-            return (ret == 0 ? 0 : ret);
+            return ret;
         }
         #endregion
 
@@ -1250,7 +1250,7 @@ namespace GalneZo
                 ret = -11;
             }
 
-            return (ret == 0 ? 0 : ret);
+            return ret;
         }
 
         /// <summary>
@@ -1294,8 +1294,6 @@ namespace GalneZo
             else if (327.2f <= tmp && tmp <= 347.6f) dir = 15;
             else dir = 20;
 
-            tmp = winddir;
-            
             return (0 <= dir && dir < 16) ? str[mode, dir] : "NOT";
         }
 
