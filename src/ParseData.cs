@@ -1261,8 +1261,6 @@ namespace GalneZo
         /// </summary>
         private String SetDirection(UInt16 winddir)
         {
-            Single tmp = winddir;
-
             int	dir = 20;
 
             String[,] str = {
@@ -1276,22 +1274,22 @@ namespace GalneZo
 			// str[0] :日本語
 			// str[1] :英語
 
-            if (347.7f <= tmp && tmp <= 360 || 0 <= tmp && tmp <= 11.3f) dir = 0;
-            else if (11.4f <= tmp && tmp <= 33.9f) dir = 1;
-            else if (34 <= tmp && tmp <= 56.6f) dir = 2;
-            else if (56.7f <= tmp && tmp <= 79.3f) dir = 3;
-            else if (79.4f <= tmp && tmp <= 101) dir = 4;
-            else if (101.1f <= tmp && tmp <= 123.7f) dir = 5;
-            else if (123.8f <= tmp && tmp <= 146.4f) dir = 6;
-            else if (146.5f <= tmp && tmp <= 169.1f) dir = 7;
-            else if (169.2f <= tmp && tmp <= 191) dir = 8;
-            else if (191.1f <= tmp && tmp <= 213.7f) dir = 9;
-            else if (213.8f <= tmp && tmp <= 236.3f) dir = 10;
-            else if (236.4f <= tmp && tmp <= 259) dir = 11;
-            else if (259.1f <= tmp && tmp <= 281.7f) dir = 12;
-            else if (281.8f <= tmp && tmp <= 304.4f) dir = 13;
-            else if (304.5f <= tmp && tmp <= 327.1f) dir = 14;
-            else if (327.2f <= tmp && tmp <= 347.6f) dir = 15;
+            if (347.7f <= winddir && winddir <= 360 || 0 <= winddir && winddir <= 11.3f) dir = 0;
+            else if (11.4f <= winddir && winddir <= 33.9f) dir = 1;
+            else if (34 <= winddir && winddir <= 56.6f) dir = 2;
+            else if (56.7f <= winddir && winddir <= 79.3f) dir = 3;
+            else if (79.4f <= winddir && winddir <= 101) dir = 4;
+            else if (101.1f <= winddir && winddir <= 123.7f) dir = 5;
+            else if (123.8f <= winddir && winddir <= 146.4f) dir = 6;
+            else if (146.5f <= winddir && winddir <= 169.1f) dir = 7;
+            else if (169.2f <= winddir && winddir <= 191) dir = 8;
+            else if (191.1f <= winddir && winddir <= 213.7f) dir = 9;
+            else if (213.8f <= winddir && winddir <= 236.3f) dir = 10;
+            else if (236.4f <= winddir && winddir <= 259) dir = 11;
+            else if (259.1f <= winddir && winddir <= 281.7f) dir = 12;
+            else if (281.8f <= winddir && winddir <= 304.4f) dir = 13;
+            else if (304.5f <= winddir && winddir <= 327.1f) dir = 14;
+            else if (327.2f <= winddir && winddir <= 347.6f) dir = 15;
             else dir = 20;
 
             return (0 <= dir && dir < 16) ? str[mode, dir] : "NOT";
