@@ -160,8 +160,7 @@ namespace GalneZo
                         ShowWeatherData();
                         if (Convert.ToBoolean(Properties.Settings.Default.Debug))
                         {
-                            int dlen = (Properties.Settings.Default.mtype == 0) ? 17 : 21;
-                            log.DegbugString(BitConverter.ToString(parse.debugbyte, 0, dlen), tb_Log);
+                            log.DegbugString(BitConverter.ToString(parse.debugbyte, 0, parse.dlen), tb_Log);
                         }
                     }
                     else if (ret == -1)

@@ -333,7 +333,7 @@ namespace GalneZo
         /// </summary>
         private const int NEW_D_FMT = 21;
 
-        private Int32 dlen = 0;
+        public Int32 dlen = 0;
         private Int32 sensuid = 0;
 
         private bool zeroflg = false;
