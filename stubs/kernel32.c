@@ -33,8 +33,7 @@ static char *read_all(const char *path, size_t *len)
 /* Returns the length of the line at p without its line ending. */
 static size_t line_len(const char *p)
 {
-    size_t n = strcspn(p, "\r\n");
-    return n;
+    return strcspn(p, "\r\n");
 }
 
 /* Points past the line ending of the line at p. */
@@ -161,18 +160,16 @@ int WritePrivateProfileString(const char *lpAppName, const char *lpKeyName, cons
         free(buf);
         return 0;
     }
+    fp = fopen(lpFileName, "wb");
+    if (fp == NULL) { free(buf); return 0; }
     if (buf != NULL && find_key(buf, lpAppName, lpKeyName, &value, &after)) {
         /* 既存の値を置き換える */
         size_t head = (size_t)(value - buf);
         const char *tail = value + line_len(value);
-        fp = fopen(lpFileName, "wb");
-        if (fp == NULL) { free(buf); return 0; }
         fwrite(buf, 1, head, fp);
         fputs(lpString, fp);
         fputs(tail, fp);
     } else {
-        fp = fopen(lpFileName, "wb");
-        if (fp == NULL) { free(buf); return 0; }
         if (buf != NULL && after != NULL) {
             /* セクションの末尾にキーを加える */
             size_t head = (size_t)(after - buf);
